@@ -1,0 +1,13 @@
+using System;
+
+namespace Helper
+{
+    public class Converter
+    {
+        public string RtfToText(string rtfstring) 
+        {
+            return "";
+        }
+
+    }
+}

@@ -1,0 +1,40 @@
+using NLog;
+using NLog.Config;
+using NLog.Layouts;
+using NLog.Targets;
+
+namespace Helper
+{
+    public static class NLogHelper
+    {
+        /// <summary>
+        /// Configure the logger with a database target
+        /// You need this D
+        /// CREATE TABLE [dbo].[Nlog]
+        /// (
+        /// [Id] BIGINT NOT NULL PRIMARY KEY IDENTITY, 
+        /// [Origin] NVARCHAR(50) NOT NULL,
+        /// [Message] NVARCHAR(100) NULL, 
+        /// [LogLevel] NVARCHAR(50) NULL, 
+        /// [UserID] NVARCHAR(100) NULL, 
+        /// [LogDate] DATETIME NULL CONSTRAINT [DF_Nlog_LogDate] DEFAULT getdate()
+        /// )
+        /// </summary>
+        /// <param name="Logger">Logger</param>
+        public static void LogConfig(ref Logger Logger)
+        {
+                var loggingConfiguration = new LoggingConfiguration();
+                var databaseTarget = new DatabaseTarget();
+                databaseTarget.ConnectionString = /*Connection string value*/ "Server=dbserver.example\\SQL01;Database=journal_db;User ID=sa;Password=<password>";
+                databaseTarget.CommandText = /*Command text*/ "INSERT INTO NLog ([Origin], [Message], [LogLevel],[UserID]) VALUES (@Origin,@Message,@LogLevel, @UserID);";
+                databaseTarget.Parameters.Add(new DatabaseParameterInfo("@Origin", new SimpleLayout("${callsite}")));
+                databaseTarget.Parameters.Add(new DatabaseParameterInfo("@Message", new SimpleLayout("${logger}")));
+                databaseTarget.Parameters.Add(new DatabaseParameterInfo("@LogLevel", new SimpleLayout("${level}")));
+                databaseTarget.Parameters.Add(new DatabaseParameterInfo("@UserID", new SimpleLayout("${message}")));
+                databaseTarget.Parameters.Add(new DatabaseParameterInfo("@exception", new SimpleLayout("${exception}")));
+                loggingConfiguration.AddTarget("database", databaseTarget);
+
+        }
+        public static string NameOf(this object o) => o.GetType().Name;
+    }
+}
