@@ -7,6 +7,9 @@ namespace Helper
 {
     public static class NLogHelper
     {
+        public static string ConnectionString { get; set; } = "Server=dbserver.example\\SQL01;Database=journal_db;User ID=sa;Password=<password>";
+        public static string DBProvider { get; set; } = "sqlserver";
+
         /// <summary>
         /// Configure the logger with a database target
         /// You need this D
@@ -25,7 +28,8 @@ namespace Helper
         {
                 var loggingConfiguration = new LoggingConfiguration();
                 var databaseTarget = new DatabaseTarget();
-                databaseTarget.ConnectionString = /*Connection string value*/ "Server=dbserver.example\\SQL01;Database=journal_db;User ID=sa;Password=<password>";
+                databaseTarget.DBProvider = DBProvider;
+                databaseTarget.ConnectionString = /*Connection string value*/ ConnectionString;
                 databaseTarget.CommandText = /*Command text*/ "INSERT INTO NLog ([Origin], [Message], [LogLevel],[UserID]) VALUES (@Origin,@Message,@LogLevel, @UserID);";
                 databaseTarget.Parameters.Add(new DatabaseParameterInfo("@Origin", new SimpleLayout("${callsite}")));
                 databaseTarget.Parameters.Add(new DatabaseParameterInfo("@Message", new SimpleLayout("${logger}")));
@@ -33,6 +37,8 @@ namespace Helper
                 databaseTarget.Parameters.Add(new DatabaseParameterInfo("@UserID", new SimpleLayout("${message}")));
                 databaseTarget.Parameters.Add(new DatabaseParameterInfo("@exception", new SimpleLayout("${exception}")));
                 loggingConfiguration.AddTarget("database", databaseTarget);
+                loggingConfiguration.AddRuleForAllLevels(databaseTarget);
+                LogManager.Configuration = loggingConfiguration;
 
         }
         public static string NameOf(this object o) => o.GetType().Name;
