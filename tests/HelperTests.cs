@@ -14,7 +14,7 @@ namespace Helper.Tests
         public void Base64_EncodesUtf8AndBack()
         {
             Assert.Equal("R3LDvMOfZQ==", new Base64Helper { Base64 = "Grüße" }.GetBase64());
-            Assert.Equal("Grüße", new Base64Helper { Base64 = "R3LDvMOfZQ==" }.DecodeBase64());
+            Assert.Equal("Grüße", new Base64Helper { Base64Encoded = "R3LDvMOfZQ==" }.DecodeBase64());
             Assert.Equal(new byte[] { 0x47, 0x72, 0xC3, 0xBC, 0xC3, 0x9F, 0x65 }, EncodeExtensions.DecodeBase642ByteArray("R3LDvMOfZQ=="));
             Assert.Equal("String Base64 is null.", Assert.Throws<Exception>(() => ((string)null).DecodeBase64()).Message);
         }
@@ -85,10 +85,10 @@ namespace Helper.Tests
 
             string origin = GetType().FullName + "." + nameof(LogConfig_WritesRowsToDatabase);
             using var reader = new SqliteCommand("SELECT Origin, Message, LogLevel, UserID, LogDate IS NOT NULL FROM Nlog ORDER BY Id", connection).ExecuteReader();
-            foreach (var expected in new[] { "Info|info text", "Error|error text" })
+            foreach (var expected in new[] { "info text|Info", "error text|Error" })
             {
                 Assert.True(reader.Read());
-                Assert.Equal($"{origin}|TestLogger|{expected}|1", $"{reader[0]}|{reader[1]}|{reader[2]}|{reader[3]}|{reader[4]}");
+                Assert.Equal($"{origin}|{expected}|TestLogger|1", $"{reader[0]}|{reader[1]}|{reader[2]}|{reader[3]}|{reader[4]}");
             }
             Assert.False(reader.Read());
         }

@@ -12,7 +12,7 @@ namespace Helper
 
         public string Base64Encoded { get; set; } = string.Empty;
         public string GetBase64() => Base64.EncodeBase64();
-        public string DecodeBase64() => Base64.DecodeBase64();
+        public string DecodeBase64() => Base64Encoded.DecodeBase64();
     }
 
     public static class EncodeExtensions

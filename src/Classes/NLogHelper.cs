@@ -32,9 +32,9 @@ namespace Helper
                 databaseTarget.ConnectionString = /*Connection string value*/ ConnectionString;
                 databaseTarget.CommandText = /*Command text*/ "INSERT INTO NLog ([Origin], [Message], [LogLevel],[UserID]) VALUES (@Origin,@Message,@LogLevel, @UserID);";
                 databaseTarget.Parameters.Add(new DatabaseParameterInfo("@Origin", new SimpleLayout("${callsite}")));
-                databaseTarget.Parameters.Add(new DatabaseParameterInfo("@Message", new SimpleLayout("${logger}")));
+                databaseTarget.Parameters.Add(new DatabaseParameterInfo("@Message", new SimpleLayout("${message}")));
                 databaseTarget.Parameters.Add(new DatabaseParameterInfo("@LogLevel", new SimpleLayout("${level}")));
-                databaseTarget.Parameters.Add(new DatabaseParameterInfo("@UserID", new SimpleLayout("${message}")));
+                databaseTarget.Parameters.Add(new DatabaseParameterInfo("@UserID", new SimpleLayout("${logger}")));
                 databaseTarget.Parameters.Add(new DatabaseParameterInfo("@exception", new SimpleLayout("${exception}")));
                 loggingConfiguration.AddTarget("database", databaseTarget);
                 loggingConfiguration.AddRuleForAllLevels(databaseTarget);
