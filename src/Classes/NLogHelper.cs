@@ -29,8 +29,8 @@ namespace Helper
                 var loggingConfiguration = new LoggingConfiguration();
                 var databaseTarget = new DatabaseTarget();
                 databaseTarget.DBProvider = DBProvider;
-                databaseTarget.ConnectionString = /*Connection string value*/ ConnectionString;
-                databaseTarget.CommandText = /*Command text*/ "INSERT INTO NLog ([Origin], [Message], [LogLevel],[UserID]) VALUES (@Origin,@Message,@LogLevel, @UserID);";
+                databaseTarget.ConnectionString = ConnectionString;
+                databaseTarget.CommandText = "INSERT INTO NLog ([Origin], [Message], [LogLevel],[UserID]) VALUES (@Origin,@Message,@LogLevel, @UserID);";
                 databaseTarget.Parameters.Add(new DatabaseParameterInfo("@Origin", new SimpleLayout("${callsite}")));
                 databaseTarget.Parameters.Add(new DatabaseParameterInfo("@Message", new SimpleLayout("${message}")));
                 databaseTarget.Parameters.Add(new DatabaseParameterInfo("@LogLevel", new SimpleLayout("${level}")));
